@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Track2 : MonoBehaviour 
+{
+	public GameObject loadPanel;
+	public GameObject thisPanel;
+
+	public virtual  void OnClick () 
+	{
+		NGUITools.SetActive(loadPanel,true);
+		NGUITools.SetActive(thisPanel,false);
+		// Scene index 3 in build settings; the load panel is shown first.
+		Application.LoadLevel(3);
+	}
+
+	public virtual  void Main () 
+	{
+	}
+
+}
