@@ -30,8 +30,7 @@ public class PositionDetector : MonoBehaviour
 		{
 			PosCounter c = (PosCounter)collision.GetComponent(typeof(PosCounter));
 			c.carPos = c.carPos + 1;
-			// The re-enable pass below only turns on objects tagged PositionDetector; it never
-			// touches this collider.
+			// Switches this detector off until ResetPosColliders turns it back on at the reset line.
 			bCol.active = false;
 		}
 	}
