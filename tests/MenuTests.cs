@@ -113,6 +113,27 @@ public class MenuTests : Level
     }
 
     [Fact]
+    public void YesBuysSelectsAndHidesPriceTag()
+    {
+        PlayerPrefs.SetInt("Money", 1200);
+        GameObject shopPanel = new GameObject("Shop panel"), dialog = new GameObject("Dialog") { active = false };
+        btnYes yes = Make<btnYes>("Yes", parent: dialog);
+        yes.panel1 = shopPanel;
+        yes.panel2 = dialog;
+        pctMoney tag = Make<pctMoney>("Price 3");
+        tag.CarNumber = 3;
+        tag.ThisObject = tag.gameObject;
+        Shop(3, 1000, dialog).gameObject.SendMessage("OnClick");
+        yes.gameObject.SendMessage("OnClick");
+        tag.gameObject.SendMessage("Update");
+        Assert.Equal(200, PlayerPrefs.GetInt("Money"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Bought3"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Selected"));
+        Assert.False(dialog.active);
+        Assert.False(tag.gameObject.active);
+    }
+
+    [Fact]
     public void NoClosesDialogWithoutBuying()
     {
         PlayerPrefs.SetInt("Money", 1200);
