@@ -43,7 +43,7 @@ public class RaceTests : Level
     }
 
     [Fact]
-    public void FlagCountsOnlyAfterCheckpoint()
+    public void RivalLapsCountOnlyAfterCheckpointAndEndAtFour()
     {
         EnemyGameScript car = Make<EnemyGameScript>("AI-1");
         Collider body = Body(car.gameObject, "AIPos");
@@ -52,22 +52,10 @@ public class RaceTests : Level
         Pass(body, flag);
         Pass(body, flag);
         Assert.Equal(1, car.LapCount);
-        Pass(body, checkpoint);
-        Pass(body, flag);
-        Assert.Equal(2, car.LapCount);
-    }
-
-    [Fact]
-    public void RivalLapsEndAtFour()
-    {
-        EnemyGameScript car = Make<EnemyGameScript>("AI-1");
-        Collider body = Body(car.gameObject, "AIPos");
-        Collider flag = Make<Collider>("Start flag", "StartFlag"), checkpoint = Make<Collider>("Checkpoint", "CheckPoint");
-        car.gameObject.SendMessage("Start");
-        for (int crossing = 0; crossing < 6; crossing++)
+        for (int crossing = 0; crossing < 5; crossing++)
         {
-            Pass(body, flag);
             Pass(body, checkpoint);
+            Pass(body, flag);
         }
         Assert.Equal(4, car.LapCount);
     }
