@@ -8,9 +8,9 @@ public class lblPlacement : MonoBehaviour
 	public int Money;
 	public string ending;
 
-	public lblPlacement () 
+	public virtual  void Awake () 
 	{
-		// Runs in the constructor, before Unity calls Start.
+		// Runs in Awake, before Unity calls Start.
 		lbl = (UILabel)gameObject.GetComponent(typeof(UILabel));
 	}
 

@@ -20,7 +20,6 @@ namespace UnityEngine
     {
         // The objects of the loaded level, in the order they were made.
         public static readonly List<GameObject> loaded = new List<GameObject>();
-        internal static GameObject making;
         readonly List<Component> components = new List<Component>();
         public string tag = "Untagged";
         public bool active = true;
@@ -35,8 +34,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            making = this;
-            T component = new T();
+            T component = new T { gameObject = this };
             components.Add(component);
             return component;
         }
@@ -63,8 +61,8 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        // Set before the component's own constructor runs.
-        public GameObject gameObject = GameObject.making;
+        // Set once the component's constructor has run: as in Unity, a constructor can't reach its object.
+        public GameObject gameObject;
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
         // The old Component.active: its game object's active state.

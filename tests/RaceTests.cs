@@ -135,6 +135,7 @@ public class RaceTests : Level
             Pass(body, checkpoint);
         }
         Assert.True(panel.active);
+        panel.SendMessage("Awake");
         panel.SendMessage("Start");
         Assert.Equal("3rd", Label(placement));
     }
