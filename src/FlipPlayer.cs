@@ -7,9 +7,9 @@ public class FlipPlayer : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        // Returns while z lies strictly between -110 and 110. At or beyond either bound, z is set
-        // to zero.
-        if (!(gameObject.transform.localRotation.z >= 110) && gameObject.transform.localRotation.z > -110)
+        // Returns while the roll z lies strictly between -110 and 110 degrees (read 0 to 360, so -110 is
+        // 250). At or beyond either bound, z is set to zero.
+        if (!(gameObject.transform.localEulerAngles.z >= 110) || gameObject.transform.localEulerAngles.z > 250)
         {
 
             return;
@@ -17,9 +17,9 @@ public class FlipPlayer : MonoBehaviour
 
         int m0 = 0;
         {
-            Quaternion tempVector = gameObject.transform.localRotation;
+            Vector3 tempVector = gameObject.transform.localEulerAngles;
             tempVector.z = m0;
-            gameObject.transform.localRotation = tempVector;
+            gameObject.transform.localEulerAngles = tempVector;
         }
     }
 }

@@ -83,6 +83,21 @@ namespace UnityEngine
         public Transform parent;
         public Transform root => parent == null ? this : parent.root;
 
+        // The euler angles in degrees, each 0 to 360, in Unity's order: about z, then x, then y.
+        public Vector3 localEulerAngles
+        {
+            get
+            {
+                Quaternion q = localRotation;
+                return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+                    Degrees(Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))),
+                    Degrees(Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z))));
+            }
+            set { localRotation = new Quaternion { w = 1 }; Rotate(value); }
+        }
+
+        static float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
+
         // Turns in the object's own axes by the euler angles in degrees: about y, then x, then z.
         public void Rotate(Vector3 eulers)
         {

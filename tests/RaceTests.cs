@@ -169,11 +169,12 @@ public class RaceTests : Level
     public void FlippedCarIsSetUpright()
     {
         FlipPlayer flip = Make<FlipPlayer>("Player");
-        foreach ((float z, float after) in new[] { (50f, 50f), (-110f, 0f), (120f, 0f) })
+        foreach ((float z, float after) in new[] { (50f, 50f), (-50f, 310f), (-110f, 0f), (120f, 0f) })
         {
-            flip.transform.localRotation = new Quaternion { z = z, w = 1 };
+            flip.transform.localEulerAngles = new Vector3(10, 90, z);
             flip.gameObject.SendMessage("Update");
-            Assert.Equal(after, flip.transform.localRotation.z);
+            Assert.Equal(after, flip.transform.localEulerAngles.z, 0.01);
+            Assert.Equal(90, flip.transform.localEulerAngles.y, 0.01);
         }
     }
 }
