@@ -15,9 +15,8 @@ public class EnemyGameScript : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool mTrue = true;
         // A flag crossing counts only after a checkpoint has been hit since the last counted lap.
-        if (other.CompareTag("StartFlag") && hitCheckpoint == mTrue)
+        if (other.CompareTag("StartFlag") && hitCheckpoint)
         {
             if (LapCount <= 2)
             {

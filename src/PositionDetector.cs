@@ -19,14 +19,13 @@ public class PositionDetector : MonoBehaviour
 	/// </summary>
 	public virtual  void OnTriggerEnter ( Collider collision  ) 
 	{
-		bool y = true;
-		if(collision.tag == "AIPos" && typeAI == y)
+		if(collision.tag == "AIPos" && typeAI)
 		{
 			PosCounter c = (PosCounter)collision.GetComponent(typeof(PosCounter));
 			c.carPos = c.carPos + 1;
 			numberThrough = numberThrough + 1;
 		}
-		if(collision.tag == "PlayerPos" && typeAI !=y)
+		if(collision.tag == "PlayerPos" && !typeAI)
 		{
 			PosCounter c = (PosCounter)collision.GetComponent(typeof(PosCounter));
 			c.carPos = c.carPos + 1;
