@@ -9,17 +9,14 @@ public class FlipPlayer : MonoBehaviour
     {
         // Returns while the roll z lies strictly between -110 and 110 degrees (read 0 to 360, so -110 is
         // 250). At or beyond either bound, z is set to zero.
-        if (!(gameObject.transform.localEulerAngles.z >= 110) || gameObject.transform.localEulerAngles.z > 250)
+        if (gameObject.transform.localEulerAngles.z < 110 || gameObject.transform.localEulerAngles.z > 250)
         {
 
             return;
         }
 
-        int m0 = 0;
-        {
-            Vector3 tempVector = gameObject.transform.localEulerAngles;
-            tempVector.z = m0;
-            gameObject.transform.localEulerAngles = tempVector;
-        }
+        Vector3 angles = gameObject.transform.localEulerAngles;
+        angles.z = 0;
+        gameObject.transform.localEulerAngles = angles;
     }
 }
