@@ -20,51 +20,11 @@ public class GarageSelected : MonoBehaviour
 
         if (SelectedCar == ThisCar)
         {
-
-            float m0 = -9.5f;
-            {
-                Vector3 tempVector = transform.localPosition;
-                tempVector.x = m0;
-                transform.localPosition = tempVector;
-            }
-
-            float m1 = 0.22f;
-            {
-                Vector3 tempVector = transform.localPosition;
-                tempVector.y = m1;
-                transform.localPosition = tempVector;
-            }
-
-            float m2 = 15.1f;
-            {
-                Vector3 tempVector = transform.localPosition;
-                tempVector.z = m2;
-                transform.localPosition = tempVector;
-            }
+            transform.localPosition = new Vector3(-9.5f, 0.22f, 15.1f);
         }
         else
         {
-
-            int m0 = 1000;
-            {
-                Vector3 tempVector = transform.localPosition;
-                tempVector.x = m0;
-                transform.localPosition = tempVector;
-            }
-
-            int m1 = 1000;
-            {
-                Vector3 tempVector = transform.localPosition;
-                tempVector.y = m1;
-                transform.localPosition = tempVector;
-            }
-
-            int m2 = 1000;
-            {
-                Vector3 tempVector = transform.localPosition;
-                tempVector.z = m2;
-                transform.localPosition = tempVector;
-            }
+            transform.localPosition = new Vector3(1000, 1000, 1000);
         }
     }
 }
