@@ -17,7 +17,7 @@ public class DetectAI : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider collision)
     {
-        if ((collision.transform.parent.gameObject).name == "AI-1")
+        if (collision.transform.parent.gameObject.name == "AI-1")
             if (AI_I <= 2)
                 AI_I += 1;
             else
@@ -28,7 +28,7 @@ public class DetectAI : MonoBehaviour
                 // Setting -100 stops a second count for over a hundred more entries.
                 AI_I = (-100);
             }
-        if ((collision.transform.parent.gameObject).name == "AI-2")
+        if (collision.transform.parent.gameObject.name == "AI-2")
             if (AI_II <= 2)
                 AI_II += 1;
             else
@@ -36,7 +36,7 @@ public class DetectAI : MonoBehaviour
                 CarsAhead += 1;
                 AI_II = (-100);
             }
-        if ((collision.transform.parent.gameObject).name == "AI-3")
+        if (collision.transform.parent.gameObject.name == "AI-3")
             if (AI_III <= 2)
                 AI_III += 1;
             else
@@ -44,7 +44,7 @@ public class DetectAI : MonoBehaviour
                 CarsAhead += 1;
                 AI_III = (-100);
             }
-        if ((collision.transform.parent.gameObject).name == "AI-4")
+        if (collision.transform.parent.gameObject.name == "AI-4")
             if (AI_IV <= 2)
                 AI_IV += 1;
             else
@@ -52,7 +52,7 @@ public class DetectAI : MonoBehaviour
                 CarsAhead += 1;
                 AI_IV = (-100);
             }
-        if ((collision.transform.parent.gameObject).name == "AI-5")
+        if (collision.transform.parent.gameObject.name == "AI-5")
             if (AI_V <= 2)
                 AI_V += 1;
             else

@@ -7,7 +7,7 @@ public class ResetPosColliders : MonoBehaviour
 
 	public virtual  void Start () 
 	{
-		arDetectors = (GameObject[])GameObject.FindGameObjectsWithTag("PositionDetector");
+		arDetectors = GameObject.FindGameObjectsWithTag("PositionDetector");
 	}
 
 	public virtual  void OnTriggerEnter ( Collider collision  ) 
