@@ -163,6 +163,11 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     // What Unity's part holds: keys, and a touch on the screen (null when none).
     public static class Input
     {
